@@ -1,0 +1,84 @@
+// Stand-in for BepInEx, the plug-in host: attribute, plug-in base, config, logging, and a chainloader that loads
+// a plug-in as BepInEx does (create it, list it under its GUID, run its Awake).
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace BepInEx
+{
+    public class BepInPlugin : Attribute
+    {
+        public BepInPlugin(string GUID, string Name, string Version) => this.GUID = GUID;
+
+        public string GUID { get; }
+    }
+
+    public class BaseUnityPlugin : UnityEngine.MonoBehaviour
+    {
+        public Configuration.ConfigFile Config { get; } = new();
+    }
+
+    public class PluginInfo
+    {
+        public BaseUnityPlugin Instance { get; set; }
+    }
+}
+
+namespace BepInEx.Bootstrap
+{
+    public static class Chainloader
+    {
+        public static Dictionary<string, PluginInfo> PluginInfos { get; } = new();
+
+        public static T Load<T>() where T : BaseUnityPlugin, new()
+        {
+            var plugin = new T();
+            PluginInfos[typeof(T).GetCustomAttribute<BepInPlugin>().GUID] = new PluginInfo { Instance = plugin };
+            typeof(T).GetMethod("Awake", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(plugin, null);
+            return plugin;
+        }
+    }
+}
+
+namespace BepInEx.Configuration
+{
+    public class ConfigEntry<T>
+    {
+        public T Value { get; set; }
+    }
+
+    public class ConfigFile
+    {
+        private readonly Dictionary<(string, string), object> entries = new();
+
+        public ConfigEntry<T> Bind<T>(string section, string key, T defaultValue)
+        {
+            var entry = new ConfigEntry<T> { Value = defaultValue };
+            entries[(section, key)] = entry;
+            return entry;
+        }
+
+        public bool TryGetEntry<T>(string section, string key, out ConfigEntry<T> entry)
+        {
+            entry = entries.GetValueOrDefault((section, key)) as ConfigEntry<T>;
+            return entry != null;
+        }
+    }
+}
+
+namespace BepInEx.Logging
+{
+    public static class Logger
+    {
+        public static ManualLogSource CreateLogSource(string sourceName) => new(sourceName);
+    }
+
+    public class ManualLogSource(string sourceName)
+    {
+        private void Log(string level, object data) => Console.WriteLine($"[{level,-7}:{sourceName,10}] {data}");
+        public void LogMessage(object data) => Log("Message", data);
+        public void LogWarning(object data) => Log("Warning", data);
+        public void LogInfo(object data) => Log("Info", data);
+        public void LogDebug(object data) => Log("Debug", data);
+    }
+}
