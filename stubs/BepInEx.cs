@@ -1,5 +1,4 @@
-// Stand-in for BepInEx, the plug-in host: attribute, plug-in base, config, logging, and a chainloader that loads
-// a plug-in as BepInEx does (create it, list it under its GUID, run its Awake).
+// Stand-in for BepInEx, the plug-in host: its chainloader loads a plug-in as BepInEx does.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -9,19 +8,12 @@ namespace BepInEx
     public class BepInPlugin : Attribute
     {
         public BepInPlugin(string GUID, string Name, string Version) => this.GUID = GUID;
-
         public string GUID { get; }
     }
 
-    public class BaseUnityPlugin : UnityEngine.MonoBehaviour
-    {
-        public Configuration.ConfigFile Config { get; } = new();
-    }
+    public class BaseUnityPlugin : UnityEngine.MonoBehaviour { public Configuration.ConfigFile Config { get; } = new(); }
 
-    public class PluginInfo
-    {
-        public BaseUnityPlugin Instance { get; set; }
-    }
+    public class PluginInfo { public BaseUnityPlugin Instance { get; set; } }
 }
 
 namespace BepInEx.Bootstrap
@@ -34,7 +26,7 @@ namespace BepInEx.Bootstrap
         {
             var plugin = new T();
             PluginInfos[typeof(T).GetCustomAttribute<BepInPlugin>().GUID] = new PluginInfo { Instance = plugin };
-            typeof(T).GetMethod("Awake", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(plugin, null);
+            typeof(T).GetMethod("Awake", BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(plugin, null);
             return plugin;
         }
     }
@@ -42,36 +34,23 @@ namespace BepInEx.Bootstrap
 
 namespace BepInEx.Configuration
 {
-    public class ConfigEntry<T>
-    {
-        public T Value { get; set; }
-    }
+    public class ConfigEntry<T> { public T Value { get; set; } }
 
     public class ConfigFile
     {
         private readonly Dictionary<(string, string), object> entries = new();
 
-        public ConfigEntry<T> Bind<T>(string section, string key, T defaultValue)
-        {
-            var entry = new ConfigEntry<T> { Value = defaultValue };
-            entries[(section, key)] = entry;
-            return entry;
-        }
+        public ConfigEntry<T> Bind<T>(string section, string key, T defaultValue) =>
+            (ConfigEntry<T>)(entries[(section, key)] = new ConfigEntry<T> { Value = defaultValue });
 
-        public bool TryGetEntry<T>(string section, string key, out ConfigEntry<T> entry)
-        {
-            entry = entries.GetValueOrDefault((section, key)) as ConfigEntry<T>;
-            return entry != null;
-        }
+        public bool TryGetEntry<T>(string section, string key, out ConfigEntry<T> entry) =>
+            (entry = entries.GetValueOrDefault((section, key)) as ConfigEntry<T>) != null;
     }
 }
 
 namespace BepInEx.Logging
 {
-    public static class Logger
-    {
-        public static ManualLogSource CreateLogSource(string sourceName) => new(sourceName);
-    }
+    public static class Logger { public static ManualLogSource CreateLogSource(string sourceName) => new(sourceName); }
 
     public class ManualLogSource(string sourceName)
     {

@@ -1,5 +1,4 @@
-// Stand-in for HarmonyX, the Harmony that BepInEx ships: the one member it adds that the plug-in calls,
-// handed on to Lib.Harmony.
+// Stand-in for HarmonyX, BepInEx's Harmony: its CreateAndPatchAll(Assembly, string), handed on to Lib.Harmony.
 using System.Reflection;
 
 namespace HarmonyLib

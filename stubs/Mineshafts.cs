@@ -1,10 +1,9 @@
-// Stand-in for the Mineshafts tunnel add-on: a mine tile and its config.
+// Stand-in for the Mineshafts tunnel add-on.
 using System.Runtime.CompilerServices;
-using UnityEngine;
 
 namespace Mineshafts.Components
 {
-    public class MineTileDestructible : MonoBehaviour
+    public class MineTileDestructible : UnityEngine.MonoBehaviour
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void RPC_Damage(long sender, HitData hit) { }
@@ -13,11 +12,5 @@ namespace Mineshafts.Components
 
 namespace Mineshafts.Configuration
 {
-    public static class ModConfig
-    {
-        public static class General
-        {
-            public static int min_pickaxe_tier = 2;
-        }
-    }
+    public static class ModConfig { public static class General { public static int min_pickaxe_tier = 2; } }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the game Valheim: only the members the plug-in and the other stand-ins use.
+// Stand-in for the game Valheim.
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using UnityEngine;
@@ -6,42 +6,28 @@ using UnityEngine;
 public class ZDO
 {
     private readonly Dictionary<string, float> floats = new();
-
     public float GetFloat(string name, float defaultValue) => floats.GetValueOrDefault(name, defaultValue);
-
     public void Set(string name, float value) => floats[name] = value;
 }
 
 public class ZNetView : MonoBehaviour
 {
     private readonly ZDO zdo = new();
-
     public ZDO GetZDO() => zdo;
-
     public void InvokeRPC(string method, params object[] parameters) { }
 }
 
-public class Character : MonoBehaviour
-{
-    public ZNetView m_nview = new();
-}
+public class Character : MonoBehaviour { public ZNetView m_nview = new(); }
 
-public class Player : Character
-{
-    public static Player m_localPlayer;
-}
+public class Player : Character { public static Player m_localPlayer; }
 
-public struct DamageTypes
-{
-    public float m_pickaxe;
-}
+public struct DamageTypes { public float m_pickaxe; }
 
 public class HitData
 {
     public DamageTypes m_damage;
     public int m_toolTier;
     public Character m_attacker;
-
     public Character GetAttacker() => m_attacker;
 }
 
