@@ -5,8 +5,10 @@ namespace Mineshafts.Components
 {
     public class MineTileDestructible : UnityEngine.MonoBehaviour
     {
+        public float m_health = 100f;
+
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void RPC_Damage(long sender, HitData hit) { }
+        public void RPC_Damage(long sender, HitData hit) => m_health -= hit.m_damage.m_pickaxe;
     }
 }
 

@@ -12,9 +12,11 @@ public class ZDO
 
 public class ZNetView : MonoBehaviour
 {
+    private static readonly Dictionary<string, System.Action<ZNetView, object[]>> handlers = new();
     private readonly ZDO zdo = new();
     public ZDO GetZDO() => zdo;
-    public void InvokeRPC(string method, params object[] parameters) { }
+    public static void Register(string method, System.Action<ZNetView, object[]> handler) => handlers[method] = handler;
+    public void InvokeRPC(string method, params object[] parameters) => handlers.GetValueOrDefault(method)?.Invoke(this, parameters);
 }
 
 public class Character : MonoBehaviour { public ZNetView m_nview = new(); }
