@@ -1,4 +1,4 @@
-// Stand-in for BepInEx, the plug-in host: its chainloader loads a plug-in as BepInEx does.
+// Stand-in for BepInEx, the plug-in host.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -11,30 +11,29 @@ namespace BepInEx
         public string GUID { get; }
     }
 
-    public class BaseUnityPlugin : UnityEngine.MonoBehaviour { public Configuration.ConfigFile Config { get; } = new(); }
+    public class BaseUnityPlugin : UnityEngine.MonoBehaviour { public Configuration.ConfigFile Config = new(); }
 
-    public class PluginInfo { public BaseUnityPlugin Instance { get; set; } }
+    public class PluginInfo { public BaseUnityPlugin Instance; }
 }
 
 namespace BepInEx.Bootstrap
 {
     public static class Chainloader
     {
-        public static Dictionary<string, PluginInfo> PluginInfos { get; } = new();
+        public static Dictionary<string, PluginInfo> PluginInfos = new();
 
-        public static T Load<T>() where T : BaseUnityPlugin, new()
+        public static void Load<T>() where T : BaseUnityPlugin, new()
         {
             var plugin = new T();
             PluginInfos[typeof(T).GetCustomAttribute<BepInPlugin>().GUID] = new PluginInfo { Instance = plugin };
             typeof(T).GetMethod("Awake", BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(plugin, null);
-            return plugin;
         }
     }
 }
 
 namespace BepInEx.Configuration
 {
-    public class ConfigEntry<T> { public T Value { get; set; } }
+    public class ConfigEntry<T> { public T Value; }
 
     public class ConfigFile
     {

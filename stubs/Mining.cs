@@ -6,7 +6,8 @@ public class MiningPlugin : BaseUnityPlugin
 {
     private void Awake()
     {
-        // The skill level is the factor × 100, so the factor stops at 1 when the level reaches 100.
+        Config.Bind("2 - Mining", "Mining Yield Factor", 2f);
+        // The factor is the skill level / 100, at most 1.
         ZNetView.Register("Mining IncreaseSkill", (view, parameters) => view.GetZDO().Set("Mining Skill Factor",
             System.Math.Min(1f, view.GetZDO().GetFloat("Mining Skill Factor", 0f) + (int)parameters[0] / 100f)));
     }

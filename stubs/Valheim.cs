@@ -16,7 +16,7 @@ public class ZNetView : MonoBehaviour
     private readonly ZDO zdo = new();
     public ZDO GetZDO() => zdo;
     public static void Register(string method, System.Action<ZNetView, object[]> handler) => handlers[method] = handler;
-    public void InvokeRPC(string method, params object[] parameters) => handlers.GetValueOrDefault(method)?.Invoke(this, parameters);
+    public void InvokeRPC(string method, params object[] parameters) => handlers[method](this, parameters);
 }
 
 public class Character : MonoBehaviour { public ZNetView m_nview = new(); }
@@ -35,6 +35,7 @@ public class HitData
 
 public class DropTable
 {
+    public List<GameObject> m_drops = new();
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public List<GameObject> GetDropList(int amount) => new();
+    public List<GameObject> GetDropList(int amount) => m_drops.GetRange(0, amount);
 }
