@@ -43,9 +43,9 @@ namespace MineshaftMiningPatch
                 if (__instance == null || !(hit.GetAttacker() is Player local) || !Player.m_localPlayer)
                 {
                     DALSATRALogger.LogWarning("HONKKKKKK (instance was null, player was not the attacker, or there was no local player)");
-                    // Returning false skips the original RPC_Damage entirely, so the tile takes no
-                    // damage from non-player hits or when there is no local player.
-                    return false;
+                    // The original RPC_Damage still runs, so the tile takes damage with no skill or
+                    // yield bonus.
+                    return true;
                 }
                 IsMining = true;
                 // Read from the attacker's ZDO and defaulting to 0, which leaves the drop count

@@ -34,7 +34,7 @@ public class PluginTests
         tile.RPC_Damage(0, Hit(new Character(), 2));
         Player.m_localPlayer = null;
         tile.RPC_Damage(0, Hit(player, 2));
-        Assert.Equal(80f, tile.m_health);
+        Assert.Equal((60f, 0.01f), (tile.m_health, player.m_nview.GetZDO().GetFloat("Mining Skill Factor", 0f)));
     }
 
     [Fact]
