@@ -21,8 +21,7 @@ namespace MineshaftMiningPatch
 
         private void Awake()
         {
-            Assembly thisProject = Assembly.GetExecutingAssembly();
-            _harmony = Harmony.CreateAndPatchAll(thisProject, PluginGUID);
+            _harmony = Harmony.CreateAndPatchAll(Assembly.GetExecutingAssembly(), PluginGUID);
             DALSATRALogger.LogMessage("Mineshaft + Mining skill patch loaded");
             
         }
